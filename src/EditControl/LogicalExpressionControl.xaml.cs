@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 
 using torneTec.Common.LogicalExpressions;
-using torneTec.Common.BaseLibraries.Helpers;
 using torneTec.Common.BaseLibraries.LogicalExpressions.EditControl.ViewModel;
 
 
