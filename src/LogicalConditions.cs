@@ -65,6 +65,19 @@ namespace torneTec.Common.BaseLibraries.LogicalExpressions
 			return base.GetEnumerator();
 		}
 
+		/// <summary>
+		/// Makes this list the owner of each condition that enters it.
+		/// </summary>
+		protected override void InsertItem(int index, ILogicalCondition item)
+		{
+			LogicalCondition logicalCondition = item as LogicalCondition;
+			if (logicalCondition != null)
+			{
+				logicalCondition.ParentCollection = this;
+			}
+			base.InsertItem(index, item);
+		}
+
 		public void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
 			ILogicalCondition[] array = new ILogicalCondition[base.Count];
