@@ -60,11 +60,13 @@ namespace torneTec.Common.BaseLibraries.LogicalExpressions.EditControl.ViewModel
         {
             get
             {
-                // Filled lazily from the manager's current expression; once a wrapper exists it is
-                // not rebuilt, even if the manager changes its current expression later.
+                // Filled lazily from the manager's current expression, with the wrapper that
+                // LogicalExpressions holds for it; once a wrapper exists it is not rebuilt, even if
+                // the manager changes its current expression later.
                 if (this.currentLogicalExpression == null && this.LogicalExpressionManager.CurrentLogicalExpression != null)
                 {
-                    this.currentLogicalExpression = new LogicalExpressionViewModel(this.LogicalExpressionManager.CurrentLogicalExpression);
+                    this.currentLogicalExpression = this.LogicalExpressions.FirstOrDefault(item => item.LogicalExpression == this.LogicalExpressionManager.CurrentLogicalExpression)
+                        ?? new LogicalExpressionViewModel(this.LogicalExpressionManager.CurrentLogicalExpression);
                 }
                 return this.currentLogicalExpression;
             }

@@ -153,6 +153,10 @@ namespace torneTec.Common.BaseLibraries.LogicalExpressions.EditControl.ViewModel
                     if (logicalCondition != null)
                     {
                         logicalCondition.IsSelected = (logicalCondition == value);
+                        foreach (LogicalConditionViewModel child in logicalCondition.LogicalConditions)
+                        {
+                            logicalConditions.Push(child);
+                        }
                     }
                 }
             }
