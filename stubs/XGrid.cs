@@ -1,6 +1,5 @@
 // Stand-in for the outside XGrid property grid: a Windows Forms PropertyGrid whose header
 // (its toolbar) can be hidden.
-using System.Windows.Forms;
 namespace torneTec.Visualization.PropertyGrid
 {
 	/// <summary>
