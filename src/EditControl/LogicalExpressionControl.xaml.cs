@@ -36,22 +36,43 @@ namespace torneTec.Common.BaseLibraries.LogicalExpressions.EditControl
 
         private void ViewModelPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            // Only when a manager view model is assigned are the keyboard shortcuts bound. They
-            // capture the commands of the CurrentLogicalExpression present at that moment.
+            // Whenever a manager view model is assigned, the keyboard shortcuts are bound to it
+            // again, and again whenever its current expression changes.
             if (e.PropertyName == "LogicalExpressionManagerViewModel")
             {
-                // The shortcuts and the handler are added only once. A manager assigned later
-                // keeps the first commands and has no selection handler subscribed.
-                if (InputBindings.Count==0)
-                {
-                    InputBindings.Add(new InputBinding(ViewModel.LogicalExpressionManagerViewModel.AddConditionCommand, new KeyGesture(Key.N, ModifierKeys.Control)));
-                    InputBindings.Add(new InputBinding(ViewModel.LogicalExpressionManagerViewModel.CurrentLogicalExpression.DeleteConditionCommand, new KeyGesture(Key.Delete)));
-                    InputBindings.Add(new InputBinding(ViewModel.LogicalExpressionManagerViewModel.CurrentLogicalExpression.MoveDownConditionCommand, new KeyGesture(Key.D, ModifierKeys.Control)));
-                    InputBindings.Add(new InputBinding(ViewModel.LogicalExpressionManagerViewModel.CurrentLogicalExpression.MoveUpConditionCommand, new KeyGesture(Key.U, ModifierKeys.Control)));
-                    // This throws if CurrentLogicalExpression is null when the manager view model
-                    // is set.
-                    ViewModel.LogicalExpressionManagerViewModel.CurrentLogicalExpression.PropertyChanged += CurrentLogicalExpressionOnPropertyChanged;
-                }
+                ViewModel.LogicalExpressionManagerViewModel.PropertyChanged += ManagerViewModelPropertyChanged;
+                BindShortcuts();
+            }
+        }
+
+        private void ManagerViewModelPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "CurrentLogicalExpression" && sender == ViewModel.LogicalExpressionManagerViewModel)
+            {
+                BindShortcuts();
+            }
+        }
+
+        private LogicalExpressionViewModel boundLogicalExpression;
+
+        private void BindShortcuts()
+        {
+            InputBindings.Clear();
+            if (boundLogicalExpression != null)
+            {
+                boundLogicalExpression.PropertyChanged -= CurrentLogicalExpressionOnPropertyChanged;
+            }
+            boundLogicalExpression = ViewModel.LogicalExpressionManagerViewModel.CurrentLogicalExpression;
+
+            InputBindings.Add(new InputBinding(ViewModel.LogicalExpressionManagerViewModel.AddConditionCommand, new KeyGesture(Key.N, ModifierKeys.Control)));
+            // Delete, Ctrl+D, Ctrl+U and the selection handler act on the current expression, so
+            // they are bound only while there is one.
+            if (boundLogicalExpression != null)
+            {
+                InputBindings.Add(new InputBinding(boundLogicalExpression.DeleteConditionCommand, new KeyGesture(Key.Delete)));
+                InputBindings.Add(new InputBinding(boundLogicalExpression.MoveDownConditionCommand, new KeyGesture(Key.D, ModifierKeys.Control)));
+                InputBindings.Add(new InputBinding(boundLogicalExpression.MoveUpConditionCommand, new KeyGesture(Key.U, ModifierKeys.Control)));
+                boundLogicalExpression.PropertyChanged += CurrentLogicalExpressionOnPropertyChanged;
             }
         }
 
@@ -265,9 +286,9 @@ namespace torneTec.Common.BaseLibraries.LogicalExpressions.EditControl
 
         private void listViewLogicalConditionTypes_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            // Double-clicks before any manager is assigned are ignored. Execute is called without
-            // checking CanExecute.
-            if (ViewModel.LogicalExpressionManagerViewModel!=null)
+            // Double-clicks before any manager is assigned, or while adding isn't possible, are
+            // ignored.
+            if (ViewModel.LogicalExpressionManagerViewModel!=null && ViewModel.LogicalExpressionManagerViewModel.AddConditionCommand.CanExecute(null))
             {
                 ViewModel.LogicalExpressionManagerViewModel.AddConditionCommand.Execute(null);
             }

@@ -127,6 +127,7 @@ namespace BaseLibraries.Tests
 		{
 			this.manager.LogicalExpressions.Add(this.manager.CreateNewExpression("Other"));
 			LogicalExpressionManagerViewModel viewModel = new LogicalExpressionManagerViewModel(this.manager);
+			viewModel.SelectedConditionType = viewModel.LogicalConditionTypes.First();
 
 			Assert.True(viewModel.DeleteCommand.CanExecute(null));
 			viewModel.DeleteCommand.Execute(null);
@@ -135,6 +136,7 @@ namespace BaseLibraries.Tests
 			Assert.Equal(new[] { "Other" }, viewModel.LogicalExpressions.Select(e => e.Name));
 			Assert.Null(this.manager.CurrentLogicalExpression);
 			Assert.Null(viewModel.CurrentLogicalExpression);
+			Assert.False(viewModel.AddConditionCommand.CanExecute(null));
 		}
 	}
 }

@@ -51,9 +51,10 @@ namespace torneTec.Common.BaseLibraries.LogicalExpressions.EditControl.ViewModel
             set
             {
                 this.logicalExpressionDisplayName = value;
-                // The headers and titles that build on this name do not raise their own
-                // notifications here, so views bound to them keep their old text.
+                // The headers and titles that build on this name change with it.
                 this.OnPropertyChanged("LogicalExpressionDisplayName");
+                this.OnPropertyChanged("ExpressionManagerHeader");
+                this.OnPropertyChanged("ExpressionTitle");
             }
         }
 
@@ -66,6 +67,9 @@ namespace torneTec.Common.BaseLibraries.LogicalExpressions.EditControl.ViewModel
             {
                 this.logicalConditionDisplayName = value;
                 this.OnPropertyChanged("LogicalConditionDisplayName");
+                this.OnPropertyChanged("LogicalConditionHeader");
+                this.OnPropertyChanged("LogicalConditionDetailsHeader");
+                this.OnPropertyChanged("LogicalConditionTypesTitle");
             }
         }
 

@@ -213,8 +213,8 @@ namespace torneTec.Common.BaseLibraries.LogicalExpressions.EditControl.ViewModel
 
         private bool AddConditionCommandCanExecute()
         {
-            // Adding is only possible if a condition type is selected.
-            if (this.SelectedConditionType == null)
+            // Adding is only possible if a condition type is selected and there is a current expression.
+            if (this.SelectedConditionType == null || this.CurrentLogicalExpression == null)
             {
                 return false;
             }
@@ -224,8 +224,7 @@ namespace torneTec.Common.BaseLibraries.LogicalExpressions.EditControl.ViewModel
 
         private void AddConditionCommandExecute()
         {
-            // CanExecute makes sure a type is selected; CurrentLogicalExpression is not checked
-            // here and is expected to be set.
+            // CanExecute makes sure a type is selected and CurrentLogicalExpression is set.
             LogicalConditionViewModel logicalCondition = this.SelectedConditionType.CreateCondition();
 
             if (this.CurrentLogicalExpression.SelectedCondition != null)
