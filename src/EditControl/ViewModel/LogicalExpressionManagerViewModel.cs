@@ -213,7 +213,8 @@ namespace torneTec.Common.BaseLibraries.LogicalExpressions.EditControl.ViewModel
 
         private bool AddConditionCommandCanExecute()
         {
-            // Adding is only possible if a condition type is selected and there is a current expression.
+            // Adding is only possible if a condition type is selected and there is a current
+            // expression.
             if (this.SelectedConditionType == null || this.CurrentLogicalExpression == null)
             {
                 return false;
