@@ -14,6 +14,8 @@ namespace torneTec.Common.BaseLibraries.LogicalExpressions
 	[Serializable]
 	public class BaseClass : INotifyPropertyChanged, ICloneable
 	{
+		// Subscribers such as bound views are not part of the copy, and need not be serializable.
+		[field: NonSerialized]
 		public event PropertyChangedEventHandler PropertyChanged;
 
 		protected virtual void OnPropertyChanged(string propertyName)

@@ -21,12 +21,18 @@ namespace torneTec.Common.BaseLibraries.LogicalExpressions
 		{
 		}
 
+		private static Icon icon;
+
 		public override Icon Icon
 		{
 			get
 			{
-				// A new Icon is created from a fresh handle on every read.
-				return Icon.FromHandle(torneTec.Common.ManagedResources.Resource.Folder_Blue.GetHicon());
+				// An Icon made from a handle never frees it, so the icon is made once and shared.
+				if (icon == null)
+				{
+					icon = Icon.FromHandle(torneTec.Common.ManagedResources.Resource.Folder_Blue.GetHicon());
+				}
+				return icon;
 			}
 		}
 

@@ -32,6 +32,7 @@ namespace torneTec.Common.BaseLibraries.LogicalExpressions.EditControl
                         // current position.
                         bitmap.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
                         memoryStream.Seek(0, System.IO.SeekOrigin.Begin);
+                        bitmap.Dispose();
                         bitmapImage.StreamSource = memoryStream;
                     }
 

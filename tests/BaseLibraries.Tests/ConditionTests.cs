@@ -37,6 +37,7 @@ namespace BaseLibraries.Tests
 			ILogicalConditionGroup group = Assert.IsType<LogicalConditionGroup>(this.Add("Group"));
 			ILogicalConditionGroup other = (ILogicalConditionGroup)this.manager.LogicalConditionTypes.Item("Group").CreateLogicalCondition();
 			Assert.NotNull(group.Icon);
+			Assert.Same(group.Icon, other.Icon);
 			Assert.Empty(group.LogicalConditions);
 			Assert.NotSame(group.LogicalConditions, other.LogicalConditions);
 			Assert.Equal("Group", group.ConditionText);

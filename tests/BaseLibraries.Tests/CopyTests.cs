@@ -49,6 +49,11 @@ namespace BaseLibraries.Tests
 			Assert.False(group.Inverted);
 			Assert.Equal(new[] { first, group }, expression.LogicalConditions);
 			Assert.Equal("Filter", expression.Name);
+
+			string changed = null;
+			BaseClass subscribed = new BaseClass();
+			subscribed.PropertyChanged += (sender, e) => changed = e.PropertyName;
+			Assert.IsType<BaseClass>(subscribed.Clone());
 		}
 
 		[Fact]
