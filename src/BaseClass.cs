@@ -49,13 +49,13 @@ namespace torneTec.Common.BaseLibraries.LogicalExpressions
 			{
 				throw new ApplicationException("Error cloning the filter expression manager", ex);
 			}
-			catch (SecurityException ex2)
+			catch (SecurityException ex)
 			{
-				throw new ApplicationException("Error cloning the filter expression manager", ex2);
+				throw new ApplicationException("Error cloning the filter expression manager", ex);
 			}
-			catch (SerializationException ex3)
+			catch (SerializationException ex)
 			{
-				throw new ApplicationException("Error cloning the filter expression manager", ex3);
+				throw new ApplicationException("Error cloning the filter expression manager", ex);
 			}
 			return result;
 		}

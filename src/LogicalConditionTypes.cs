@@ -28,22 +28,22 @@ namespace torneTec.Common.BaseLibraries.LogicalExpressions
 		public ILogicalConditionType Item(object index)
 		{
 			ILogicalConditionType result = null;
-			Type type = index.GetType();
-			if (type == typeof(string))
+			Type indexType = index.GetType();
+			if (indexType == typeof(string))
 			{
-				string text = index.ToString();
-				foreach (ILogicalConditionType ilogicalConditionType in this.Items)
+				string name = index.ToString();
+				foreach (ILogicalConditionType conditionType in this.Items)
 				{
 					// Exact, case-sensitive match; the first of duplicate names wins, and a null
 					// name throws.
-					if (ilogicalConditionType.Name.Equals(text))
+					if (conditionType.Name.Equals(name))
 					{
-						result = ilogicalConditionType;
+						result = conditionType;
 						break;
 					}
 				}
 			}
-			else if (type == typeof(int))
+			else if (indexType == typeof(int))
 			{
 				// An out-of-range int throws rather than returning null.
 				result = this.Items[Convert.ToInt32(index)];

@@ -36,27 +36,27 @@ namespace torneTec.Common.BaseLibraries.LogicalExpressions
 
 		public void MoveDown(ILogicalCondition logicalCondition)
 		{
-			int num = this.Items.IndexOf(logicalCondition);
+			int index = this.Items.IndexOf(logicalCondition);
 			// Swaps with the next item; the last item, or one not in the list, is left alone. E.g.
 			// [A,B,C], MoveDown(B) gives [A,C,B].
-			if (num > -1 && num < this.Items.Count - 1 && this.Items.Count > 1)
+			if (index > -1 && index < this.Items.Count - 1 && this.Items.Count > 1)
 			{
-				ILogicalCondition ilogicalCondition = this.Items[num + 1];
+				ILogicalCondition next = this.Items[index + 1];
 				// Writes go through Items directly, so no CollectionChanged events are raised.
-				this.Items[num + 1] = this.Items[num];
-				this.Items[num] = ilogicalCondition;
+				this.Items[index + 1] = this.Items[index];
+				this.Items[index] = next;
 			}
 		}
 
 		public void MoveUp(ILogicalCondition logicalCondition)
 		{
-			int num = this.Items.IndexOf(logicalCondition);
+			int index = this.Items.IndexOf(logicalCondition);
 			// The first item, or one not found (-1), stays put.
-			if (num > 0 && this.Items.Count > 1)
+			if (index > 0 && this.Items.Count > 1)
 			{
-				ILogicalCondition ilogicalCondition = this.Items[num - 1];
-				this.Items[num - 1] = this.Items[num];
-				this.Items[num] = ilogicalCondition;
+				ILogicalCondition previous = this.Items[index - 1];
+				this.Items[index - 1] = this.Items[index];
+				this.Items[index] = previous;
 			}
 		}
 

@@ -101,7 +101,7 @@ namespace torneTec.Common.BaseLibraries.LogicalExpressions
 		public virtual bool Rename(string newName)
 		{
 			bool result = false;
-			if (!string.IsNullOrEmpty(newName) && !(this.Name == newName))
+			if (!string.IsNullOrEmpty(newName) && this.Name != newName)
 			{
 				this.Name = newName;
 				result = true;
